@@ -506,7 +506,7 @@ namespace mycodegencs
 				System.Windows.Forms.ListViewItem tmpitem=new ListViewItem();
 				tmpitem.SubItems.Clear();
 				tmpitem.SubItems[0].Text =tmpreader["Name"].ToString();
-				tmpitem.SubItems.Add(tmpreader["Type"].ToString());
+				tmpitem.SubItems.Add(tmpreader["Engine"].ToString());
 				tmpitem.SubItems.Add(tmpreader["Row_format"].ToString());
 				tmpitem.SubItems.Add(tmpreader["Rows"].ToString());
 				tmpitem.SubItems.Add(tmpreader["Create_time"].ToString());
