@@ -844,7 +844,7 @@ namespace mycodegencs
 							tmpfield.Type=new CodeTypeReference(typeof(string)); 
 							break;						
 					}					
-					if(tmpid==tmpreader["Key"].ToString())
+					if(tmpid==tmpreader["Field"].ToString())
 						idtype=tmpfield.Type;
 					myClass.Members.Add(tmpfield);
 				}
@@ -1176,9 +1176,9 @@ namespace mycodegencs
 			// Generate project
 			System.IO.Directory.CreateDirectory(textBox4.Text+"\\bin\\Debug");
 
-			System.IO.File.Copy(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\use\\bin\\libmySQL.dll",textBox4.Text+"\\bin\\Debug\\libmySQL.dll",true);
-			System.IO.File.Copy(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\use\\bin\\MySQLDriverCS.dll",textBox4.Text+"\\bin\\Debug\\MySQLDriverCS.dll",true);
-			System.IO.File.Copy(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\use\\template.sln",textBox4.Text+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString()+".sln",true);
+			System.IO.File.Copy(Application.StartupPath+"\\use\\bin\\libmySQL.dll",textBox4.Text+"\\bin\\Debug\\libmySQL.dll",true);
+			System.IO.File.Copy(Application.StartupPath+"\\use\\bin\\MySQLDriverCS.dll",textBox4.Text+"\\bin\\Debug\\MySQLDriverCS.dll",true);
+			System.IO.File.Copy(Application.StartupPath+"\\use\\template.sln",textBox4.Text+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString()+".sln",true);
 			
 			// Rename project in template.sln
 			System.IO.StreamReader sr = System.IO.File.OpenText(textBox4.Text+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString()+".sln");
@@ -1189,7 +1189,7 @@ namespace mycodegencs
 			sw.Write(str1); 
 			sw.Close(); 
 
-			System.IO.File.Copy(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\use\\template.csproj",textBox4.Text+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString()+".csproj",true);
+			System.IO.File.Copy(Application.StartupPath+"\\use\\template.csproj",textBox4.Text+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString()+".csproj",true);
 			
 			// Rename project in template.csproj
 			sr = System.IO.File.OpenText(textBox4.Text+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString()+".csproj");
@@ -1212,7 +1212,7 @@ namespace mycodegencs
 			sw.Close(); 
 
 
-			System.IO.File.Copy(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\use\\db\\db.cs",textBox4.Text+"\\"+dbdir1+"\\db.cs",true);
+			System.IO.File.Copy(Application.StartupPath+"\\use\\db\\db.cs",textBox4.Text+"\\"+dbdir1+"\\db.cs",true);
 			System.IO.FileStream fs = System.IO.File.OpenRead(textBox4.Text+"\\"+dbdir1+"\\db.cs");
 			byte[] byData = new byte[fs.Length];
 			fs.Read( byData, 0, byData.Length);
@@ -1228,7 +1228,7 @@ namespace mycodegencs
 			
 			
 			// Generate Log.cs
-			System.IO.File.Copy(Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\use\\db\\log.cs",textBox4.Text+"\\"+dbdir1+"\\log.cs",true);
+			System.IO.File.Copy(Application.StartupPath+"\\use\\db\\log.cs",textBox4.Text+"\\"+dbdir1+"\\log.cs",true);
 			fs = System.IO.File.OpenRead(textBox4.Text+"\\"+dbdir1+"\\log.cs");
 			byData = new byte[fs.Length];
 			fs.Read( byData, 0, byData.Length);

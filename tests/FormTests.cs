@@ -1,8 +1,11 @@
 using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.CSharp;
 using Xunit;
 
 namespace mycodegencs.Tests
@@ -153,6 +156,60 @@ namespace mycodegencs.Tests
 			Assert.Equal("Ready", Find<StatusBar>("statusBar1").Text);
 			Assert.Equal("Please select database", Message(delegate { Click("button6_Click"); }));
 			Assert.Empty(Find<ListView>("listView1").Items);
+		}
+
+		[Fact]
+		public void GenerateCodeWritesTheProject()
+		{
+			string dest = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Login(Password);
+			UseDatabase();
+			Find<TextBox>("textBox4").Text = dest;
+			Exception end = null;
+			Assert.Equal("Code generated!", Message(delegate { end = Record.Exception(delegate { Click("button4_Click"); }); }));
+			// The last step opens the folder, which Debian's Mono cannot do: that exception ends the run.
+			Assert.IsType<Win32Exception>(end.InnerException);
+			try
+			{
+				string person = File.ReadAllText(Path.Combine(dest, "Db", "person.cs"));
+				Assert.Contains("namespace " + Name + ".Db", person);
+				Assert.Contains("private int m_id;", person);
+				Assert.Contains("private string m_name;", person);
+				Assert.Contains("private double m_score;", person);
+				Assert.Contains("public virtual double score", person);
+				Assert.Contains("public virtual bool Getperson(int id)", person);
+				Assert.Contains("public virtual bool Gettag(string code)", File.ReadAllText(Path.Combine(dest, "Db", "tag.cs")));
+				Assert.Contains("\"" + Name + "\", \"" + Name + ".csproj\"", File.ReadAllText(Path.Combine(dest, Name + ".sln")));
+				string project = File.ReadAllText(Path.Combine(dest, Name + ".csproj"));
+				Assert.Contains("AssemblyName = \"" + Name + "\"", project);
+				Assert.Contains("<File RelPath = \"Db\\person.cs\"", project);
+				Assert.Contains("<File RelPath = \"Db\\tag.cs\"", project);
+				Assert.Contains("\"Db\\db.cs\"", project);
+				string db = File.ReadAllText(Path.Combine(dest, "Db", "db.cs"));
+				Assert.Contains("namespace " + Name + ".Db", db);
+				Assert.Contains("\"Data Source=" + Name + ";Password=" + Password + ";User ID=" + User + ";Location=" + Location + "\"", db);
+				Assert.Contains("namespace " + Name + ".Db", File.ReadAllText(Path.Combine(dest, "Db", "log.cs")));
+				Assert.True(File.Exists(Path.Combine(dest, "bin", "Debug", "libmySQL.dll")));
+				// The generated classes, db.cs and log.cs build with the driver alone.
+				CompilerParameters references = new CompilerParameters(new[] { "System.dll", "System.Data.dll", "System.Xml.dll", "System.Windows.Forms.dll", Path.Combine(dest, "bin", "Debug", "MySQLDriverCS.dll") });
+				CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromFile(references, Directory.GetFiles(Path.Combine(dest, "Db")));
+				Assert.False(built.Errors.HasErrors, string.Join("\n", built.Errors.Cast<CompilerError>()));
+			}
+			finally
+			{
+				Directory.Delete(dest, true);
+			}
+		}
+
+		[Fact]
+		public void GenerateCodeRefusesWithoutLoginDatabaseOrTable()
+		{
+			Assert.Equal("Please login into MySQL, and select Database", Message(delegate { Click("button4_Click"); }));
+			Login(Password);
+			Assert.Equal("Please double click left databases", Message(delegate { Click("button4_Click"); }));
+			UseDatabase();
+			Click("button3_Click");
+			Assert.Equal("Please select table", Message(delegate { Click("button4_Click"); }));
 		}
 	}
 }
