@@ -143,8 +143,8 @@ namespace mycodegencs.bases
         }
       }
       /// <summary>
-      /// Expects a scalar such as COUNT(). A null result throws; a non-int result fails the (int)
-      /// cast with InvalidCastException, which the catch rewraps.
+      /// Expects a scalar such as COUNT(), which MySQL returns as BIGINT, converted to int. A null
+      /// result throws; a value that does not convert to int throws, and the catch rewraps it.
       /// </summary>
       public int ExecSqlVal (string strSql) //返回单个数值，如COUNT()
       {
@@ -169,9 +169,9 @@ namespace mycodegencs.bases
             throw new Exception("非法数值");
           }
           
-          // The cast happens here first, so a wrong type fails before the value is logged.
-          dblog.writelog("结果：" + (int) returnValue);
-          return ((int) returnValue);
+          // The conversion happens here first, so a wrong value fails before it is logged.
+          dblog.writelog("结果：" + Convert.ToInt32(returnValue));
+          return (Convert.ToInt32(returnValue));
         }
         catch (Exception ex)
         {
