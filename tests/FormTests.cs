@@ -91,12 +91,15 @@ namespace mycodegencs.Tests
 		public void StartOpensTheMainWindowReady()
 		{
 			string status = null;
+			bool ownIcon = false;
 			WhileOpen("Form1", delegate(Form main)
 			{
 				status = main.Controls.Find("statusBar1", true)[0].Text;
+				ownIcon = main.Icon != null && main.Icon != new Form().Icon;
 				main.Close();
 			}, delegate { typeof(Form1).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null); });
 			Assert.Equal("Ready", status);
+			Assert.True(ownIcon);
 		}
 
 		[Fact]
