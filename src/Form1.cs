@@ -45,6 +45,7 @@ namespace mycodegencs
 		private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
 		private System.Windows.Forms.Button button6;
 		private bool clickedarow=false;
+		private string clickeddb="";
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -472,6 +473,7 @@ namespace mycodegencs
 			{
 				bases.MySqldb mydb=new bases.MySqldb("",textBox2.Text,textBox3.Text,textBox1.Text);
 				MySQLDataReader tmpreader=mydb.ExecSqlReader("SHOW DATABASES;");
+				listBox1.Items.Clear();
 				do
 				{
 					listBox1.Items.Add(tmpreader["Database"].ToString());
@@ -493,15 +495,16 @@ namespace mycodegencs
 				return;
 			listView1.Clear();
 			clickedarow=true;
+			clickeddb=listBox1.Items[listBox1.SelectedIndex].ToString();
 			bases.MySqldb mydb=new bases.MySqldb(listBox1.Items[listBox1.SelectedIndex].ToString(),textBox2.Text,textBox3.Text,textBox1.Text);
-			MySQLDataReader tmpreader=mydb.ExecSqlReader("SHOW TABLE STATUS;");
+			MySQLDataReader tmpreader=mydb.justExecSqlReader("SHOW TABLE STATUS;");
 			listView1.Columns.Add("Table",120,HorizontalAlignment.Right);
 			listView1.Columns.Add("Type",60,HorizontalAlignment.Right);
 			listView1.Columns.Add("Row format",80,HorizontalAlignment.Right);
             listView1.Columns.Add("Rows",60,HorizontalAlignment.Right);
 			listView1.Columns.Add("Create Time",160,HorizontalAlignment.Right);
 			listView1.Columns.Add("Update Time",160,HorizontalAlignment.Right);
-			do
+			while(tmpreader.Read())
 			{
 				System.Windows.Forms.ListViewItem tmpitem=new ListViewItem();
 				tmpitem.SubItems.Clear();
@@ -513,7 +516,6 @@ namespace mycodegencs
 				tmpitem.SubItems.Add(tmpreader["Update_time"].ToString());
 				listView1.Items.Add(tmpitem);
 			}
-			while(tmpreader.Read());
 			if(folderBrowserDialog1.SelectedPath!="")
 				textBox4.Text=folderBrowserDialog1.SelectedPath+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString();
 			else
@@ -703,9 +705,10 @@ namespace mycodegencs
 				constructor.Attributes = System.CodeDom.MemberAttributes.Public;
 				myClass.Members.Add(constructor);
 				// 生成各个成员的声明
-				bases.MySqldb tmpmydb=new bases.MySqldb(listBox1.Items[listBox1.SelectedIndex].ToString(),textBox2.Text,textBox3.Text,textBox1.Text);
+				bases.MySqldb tmpmydb=new bases.MySqldb(clickeddb,textBox2.Text,textBox3.Text,textBox1.Text);
 				string tmptype="";
 				string tmpid="";
+				string tmpidkey="";
 				MySQLDataReader tmpreader=tmpmydb.ExecSqlReader("SHOW COLUMNS FROM "+QuoteIdentifier(listView1.Items[item.Index].Text)+";" );
 				do
 				{
@@ -713,8 +716,11 @@ namespace mycodegencs
 					System.CodeDom.CodeMemberField tmpfield=new System.CodeDom.CodeMemberField();
 					tmpfield.Name="m_"+tmpreader["Field"].ToString();
 					tmpfield.Attributes=System.CodeDom.MemberAttributes.Private;
-					if(tmpreader["Key"].ToString()!="")
+					if(tmpid=="" || tmpreader["Key"].ToString()=="PRI" && tmpidkey!="PRI" || tmpreader["Key"].ToString()!="" && tmpidkey=="")
+					{
 						tmpid=tmpreader["Field"].ToString();
+						tmpidkey=tmpreader["Key"].ToString();
+					}
 					if(tmpreader["Type"].ToString().IndexOf("(")>0)
 						tmptype=tmpreader["Type"].ToString().Substring(0,tmpreader["Type"].ToString().IndexOf("("));
 					else
@@ -753,7 +759,7 @@ namespace mycodegencs
 							break;
 						case 7:
 							//bigint
-							tmpfield.Type=new CodeTypeReference(typeof(int));
+							tmpfield.Type=new CodeTypeReference(typeof(long));
 							break;
 						case 8:
 							//real
@@ -769,7 +775,7 @@ namespace mycodegencs
 							break;
 						case 11:
 							//decimal
-							tmpfield.Type=new CodeTypeReference(typeof(short));
+							tmpfield.Type=new CodeTypeReference(typeof(decimal));
 							break;
 						case 12:
 							//numberic
@@ -844,6 +850,8 @@ namespace mycodegencs
 							tmpfield.Type=new CodeTypeReference(typeof(string)); 
 							break;						
 					}					
+					else
+						tmpfield.Type=new CodeTypeReference(typeof(string));
 					if(tmpid==tmpreader["Field"].ToString())
 						idtype=tmpfield.Type;
 					myClass.Members.Add(tmpfield);
@@ -894,7 +902,7 @@ namespace mycodegencs
 							break;
 						case 7:
 							//bigint
-							tmpproperty.Type=new CodeTypeReference(typeof(int));
+							tmpproperty.Type=new CodeTypeReference(typeof(long));
 							break;
 						case 8:
 							//real
@@ -910,7 +918,7 @@ namespace mycodegencs
 							break;
 						case 11:
 							//decimal
-							tmpproperty.Type=new CodeTypeReference(typeof(short));
+							tmpproperty.Type=new CodeTypeReference(typeof(decimal));
 							break;
 						case 12:
 							//numberic
@@ -985,6 +993,8 @@ namespace mycodegencs
 							tmpproperty.Type=new CodeTypeReference(typeof(string));
 							break;						
 					}															
+					else
+						tmpproperty.Type=new CodeTypeReference(typeof(string));
 					//生成属性的get/set语句
 					tmpproperty.GetStatements.Add(new CodeMethodReturnStatement(new CodeFieldReferenceExpression(new CodeThisReferenceExpression( ), "m_"+tmpreader["Field"].ToString())));
 					tmpproperty.SetStatements.Add(new CodeAssignStatement(new CodeFieldReferenceExpression(new CodeThisReferenceExpression( ), "m_"+tmpreader["Field"].ToString()),new CodePropertySetValueReferenceExpression( )));
@@ -1026,7 +1036,7 @@ namespace mycodegencs
 							break;
 						case 1:
 							//bit
-							tmpstatement="this.m_"+tmpstatement+"=char.Parse(myreader[\""+tmpstatement+"\"].ToString());"; 
+							tmpstatement="this.m_"+tmpstatement+"=myreader[\""+tmpstatement+"\"].ToString().ToCharArray();"; 
 							break;
 						case 2:
 							//bool
@@ -1051,7 +1061,7 @@ namespace mycodegencs
 							break;
 						case 7:
 							//bigint
-							tmpstatement="this.m_"+tmpstatement+"=int.Parse(myreader[\""+tmpstatement+"\"].ToString());";
+							tmpstatement="this.m_"+tmpstatement+"=long.Parse(myreader[\""+tmpstatement+"\"].ToString());";
 							break;
 						case 8:
 							//real
@@ -1067,7 +1077,7 @@ namespace mycodegencs
 							break;
 						case 11:
 							//decimal
-							tmpstatement="this.m_"+tmpstatement+"=short.Parse(myreader[\""+tmpstatement+"\"].ToString());";
+							tmpstatement="this.m_"+tmpstatement+"=decimal.Parse(myreader[\""+tmpstatement+"\"].ToString());";
 							break;
 						case 12:
 							//numberic
@@ -1142,6 +1152,8 @@ namespace mycodegencs
 							tmpstatement="this.m_"+tmpstatement+"=myreader[\""+tmpstatement+"\"].ToString();";
 							break;						
 					}
+					else
+						tmpstatement="this.m_"+tmpstatement+"=myreader[\""+tmpstatement+"\"].ToString();";
 
 					System.CodeDom.CodeSnippetStatement conversionstatement=new System.CodeDom.CodeSnippetStatement(tmpstatement);
 					trycatchFinallyStatement.TryStatements.Add(conversionstatement);
@@ -1178,21 +1190,21 @@ namespace mycodegencs
 
 			System.IO.File.Copy(Application.StartupPath+"\\use\\bin\\libmySQL.dll",textBox4.Text+"\\bin\\Debug\\libmySQL.dll",true);
 			System.IO.File.Copy(Application.StartupPath+"\\use\\bin\\MySQLDriverCS.dll",textBox4.Text+"\\bin\\Debug\\MySQLDriverCS.dll",true);
-			System.IO.File.Copy(Application.StartupPath+"\\use\\template.sln",textBox4.Text+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString()+".sln",true);
+			System.IO.File.Copy(Application.StartupPath+"\\use\\template.sln",textBox4.Text+"\\"+clickeddb+".sln",true);
 			
 			// Rename project in template.sln
-			System.IO.StreamReader sr = System.IO.File.OpenText(textBox4.Text+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString()+".sln");
+			System.IO.StreamReader sr = System.IO.File.OpenText(textBox4.Text+"\\"+clickeddb+".sln");
 			string str1 = sr.ReadToEnd(); 
 			sr.Close(); 
-			str1=str1.Replace("@@project@@",listBox1.Items[listBox1.SelectedIndex].ToString());
-			System.IO.StreamWriter sw = new System.IO.StreamWriter(textBox4.Text+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString()+".sln",false,System.Text.Encoding.UTF8);
+			str1=str1.Replace("@@project@@",clickeddb);
+			System.IO.StreamWriter sw = new System.IO.StreamWriter(textBox4.Text+"\\"+clickeddb+".sln",false,System.Text.Encoding.UTF8);
 			sw.Write(str1); 
 			sw.Close(); 
 
-			System.IO.File.Copy(Application.StartupPath+"\\use\\template.csproj",textBox4.Text+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString()+".csproj",true);
+			System.IO.File.Copy(Application.StartupPath+"\\use\\template.csproj",textBox4.Text+"\\"+clickeddb+".csproj",true);
 			
 			// Rename project in template.csproj
-			sr = System.IO.File.OpenText(textBox4.Text+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString()+".csproj");
+			sr = System.IO.File.OpenText(textBox4.Text+"\\"+clickeddb+".csproj");
 			str1 = sr.ReadToEnd(); 
 			sr.Close(); 
 
@@ -1200,14 +1212,14 @@ namespace mycodegencs
 			if(textBox5.Text.LastIndexOf(".")>0)
 				dbdir1=textBox5.Text.Substring(textBox5.Text.LastIndexOf(".")+1,textBox5.Text.Length-textBox5.Text.LastIndexOf(".")-1);
 
-			str1=str1.Replace("@@project@@",listBox1.Items[listBox1.SelectedIndex].ToString());
+			str1=str1.Replace("@@project@@",clickeddb);
 			str1=str1.Replace("@@domain@@",dbdir1);
 			//Include all generated codes
 			string tmpcur="";
 			foreach(ListViewItem item2 in listView1.CheckedItems)
 				tmpcur=tmpcur+"<File RelPath = \""+dbdir1+"\\"+listView1.Items[item2.Index].Text+".cs\"\r\nSubType =\"Code\" \r\nBuildAction=\"Compile\" \r\n />\r\n" ;
 			str1=str1.Replace("@@cur@@",tmpcur);
-			 sw = new System.IO.StreamWriter(textBox4.Text+"\\"+listBox1.Items[listBox1.SelectedIndex].ToString()+".csproj",false,System.Text.Encoding.UTF8);
+			 sw = new System.IO.StreamWriter(textBox4.Text+"\\"+clickeddb+".csproj",false,System.Text.Encoding.UTF8);
 			sw.Write(str1); 
 			sw.Close(); 
 
@@ -1219,7 +1231,7 @@ namespace mycodegencs
 			string str3 = System.Text.Encoding.Default.GetString(byData);
 			fs.Close();
 			str3=str3.Replace("@@domain@@",textBox5.Text);
-			str3=str3.Replace("@@datasource@@",listBox1.Items[listBox1.SelectedIndex].ToString());
+			str3=str3.Replace("@@datasource@@",clickeddb);
 			str3=str3.Replace("@@password@@",textBox3.Text);
 			str3=str3.Replace("@@userid@@",textBox2.Text);
 			str3=str3.Replace("@@location@@",textBox1.Text);

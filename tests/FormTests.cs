@@ -122,6 +122,9 @@ namespace mycodegencs.Tests
 			Assert.Equal(2, tables.CheckedItems.Count);
 			Assert.Equal("C:\\My Generated Projects\\" + Name, Find<TextBox>("textBox4").Text);
 			Assert.Equal(Name + ".Db", Find<TextBox>("textBox5").Text);
+			new bases.MySqldb(Name, User, Password, Location).ExecSql("DROP TABLE person, tag");
+			UseDatabase();
+			Assert.Empty(tables.Items);
 		}
 
 		[Fact]
@@ -165,8 +168,12 @@ namespace mycodegencs.Tests
 		public void GenerateCodeWritesTheProject()
 		{
 			string dest = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			// A table with no key, whose columns each need their own type in the generated class.
+			new bases.MySqldb(Name, User, Password, Location).ExecSql("CREATE TABLE item (price DECIMAL(10,2), big BIGINT, flag BIT(1), raw VARBINARY(8))");
 			Login(Password);
 			UseDatabase();
+			// The tables listed are the ones generated, whichever database is selected after.
+			Find<ListBox>("listBox1").SelectedItem = "information_schema";
 			Find<TextBox>("textBox4").Text = dest;
 			Exception end = null;
 			Assert.Equal("Code generated!", Message(delegate { end = Record.Exception(delegate { Click("button4_Click"); }); }));
@@ -182,6 +189,9 @@ namespace mycodegencs.Tests
 				Assert.Contains("public virtual double score", person);
 				Assert.Contains("public virtual bool Getperson(int id)", person);
 				Assert.Contains("public virtual bool Gettag(string code)", File.ReadAllText(Path.Combine(dest, "Db", "tag.cs")));
+				string item = File.ReadAllText(Path.Combine(dest, "Db", "item.cs"));
+				Assert.Contains("private decimal m_price;", item);
+				Assert.Contains("private long m_big;", item);
 				Assert.Contains("\"" + Name + "\", \"" + Name + ".csproj\"", File.ReadAllText(Path.Combine(dest, Name + ".sln")));
 				string project = File.ReadAllText(Path.Combine(dest, Name + ".csproj"));
 				Assert.Contains("AssemblyName = \"" + Name + "\"", project);

@@ -19,7 +19,7 @@ namespace mycodegencs.Tests
 		public TestDatabase()
 		{
 			new MySqldb("", User, Password, Location).ExecSql("DROP DATABASE IF EXISTS " + Name + "; CREATE DATABASE " + Name + ";"
-				+ " CREATE TABLE " + Name + ".person (id INT PRIMARY KEY, name VARCHAR(40), born DATETIME, score DOUBLE);"
+				+ " CREATE TABLE " + Name + ".person (id INT PRIMARY KEY, name VARCHAR(40) UNIQUE, born DATETIME, score DOUBLE);"
 				+ " CREATE TABLE " + Name + ".tag (code VARCHAR(10) PRIMARY KEY, note TEXT);"
 				+ " INSERT INTO " + Name + ".person VALUES (1, 'Ann', '2000-01-02 03:04:05', 1.5), (2, 'Bob', NULL, 2.5);");
 		}
