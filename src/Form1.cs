@@ -542,7 +542,7 @@ namespace mycodegencs
 		{
 			// Generate everything
 			// Type mapping
-			if(LookupTables.PrimaryTable==null)
+			if(LookupTables.GetMethodTypes==null)
 			{
 				Hashtable typemember=new Hashtable(60,0.5f);
 				typemember.Add("tinyint",0);
@@ -575,8 +575,8 @@ namespace mycodegencs
 				typemember.Add("longtext",27);
 				typemember.Add("enum",28);
 				typemember.Add("set",29);
-				LookupTables.PrimaryTable=typemember;						
-				if(LookupTables.SecondaryTable==null)
+				LookupTables.GetMethodTypes=typemember;						
+				if(LookupTables.PropertyTypes==null)
 				{
 					Hashtable typemember1=new Hashtable(60,0.5f);
 					typemember1.Add("tinyint",0);
@@ -609,8 +609,8 @@ namespace mycodegencs
 					typemember1.Add("longtext",27);
 					typemember1.Add("enum",28);
 					typemember1.Add("set",29);
-					LookupTables.SecondaryTable=typemember1;
-					if(LookupTables.TertiaryTable==null)
+					LookupTables.PropertyTypes=typemember1;
+					if(LookupTables.FieldTypes==null)
 					{
 						Hashtable typemember2=new Hashtable(60,0.5f);
 						typemember2.Add("tinyint",0);
@@ -643,7 +643,7 @@ namespace mycodegencs
 						typemember2.Add("longtext",27);
 						typemember2.Add("enum",28);
 						typemember2.Add("set",29);
-						LookupTables.TertiaryTable=typemember2;					
+						LookupTables.FieldTypes=typemember2;					
 					}
 				}
 				
@@ -725,8 +725,8 @@ namespace mycodegencs
 						tmptype=tmpreader["Type"].ToString().Substring(0,tmpreader["Type"].ToString().IndexOf("("));
 					else
 						tmptype=tmpreader["Type"].ToString();
-					if(LookupTables.TertiaryTable[tmptype]!=null)
-					switch((int)LookupTables.TertiaryTable[tmptype])
+					if(LookupTables.FieldTypes[tmptype]!=null)
+					switch((int)LookupTables.FieldTypes[tmptype])
 					{
 							
 						case 0:
@@ -868,8 +868,8 @@ namespace mycodegencs
 						tmptype=tmpreader["Type"].ToString().Substring(0,tmpreader["Type"].ToString().IndexOf("("));
 					else
 						tmptype=tmpreader["Type"].ToString();
-					if(LookupTables.SecondaryTable[tmptype]!=null)
-					switch((int)LookupTables.SecondaryTable[tmptype])
+					if(LookupTables.PropertyTypes[tmptype]!=null)
+					switch((int)LookupTables.PropertyTypes[tmptype])
 					{
 						case 0:
 							//tinyint
@@ -1027,8 +1027,8 @@ namespace mycodegencs
 						tmptype=tmpreader["Type"].ToString().Substring(0,tmpreader["Type"].ToString().IndexOf("("));
 					else
 						tmptype=tmpreader["Type"].ToString();
-					if(LookupTables.PrimaryTable[tmptype]!=null)
-					switch((int)LookupTables.PrimaryTable[tmptype])
+					if(LookupTables.GetMethodTypes[tmptype]!=null)
+					switch((int)LookupTables.GetMethodTypes[tmptype])
 					{
 						case 0:
 							//tinyint
