@@ -11,7 +11,7 @@ using Xunit;
 namespace mycodegencs.Tests
 {
 	/// <summary>
-	/// The window's jobs, run through Form1's own handlers as its buttons call them.
+	/// What the window does, run through Form1's own handlers as its buttons call them.
 	/// </summary>
 	public class FormTests : TestDatabase
 	{
